@@ -17,13 +17,12 @@ public class CornDrop : MonoBehaviour {
 	}
     void OnCollisionEnter (Collision other)
     {
-        // This prints the count from before the current collision is added.
-        print("Counter:    " + ConrDropCounter);
         if (other.gameObject.tag == "Ground")
         {
             ConrDropCounter++;
             
         }
+        print("Counter:    " + ConrDropCounter);
 
             
     }

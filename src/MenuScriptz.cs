@@ -74,7 +74,10 @@ public class MenuScriptz : MonoBehaviour {
 		if(isLevelSelection){
 				GUI.Box(new Rect(0f*Screen.width,0f*Screen.height,0.5f*Screen.width,1f*Screen.height),string.Empty,mySkin.customStyles[(int)Panels.LevelPanel]);
 				
-				if(GUI.Button(new Rect(0.04f*Screen.width,0.49f*Screen.height,0.10f*Screen.width,0.07f*Screen.height),string.Empty,mySkin.customStyles[(int)Buttons.btn_Level1])){ }
+				if(GUI.Button(new Rect(0.04f*Screen.width,0.49f*Screen.height,0.10f*Screen.width,0.07f*Screen.height),string.Empty,mySkin.customStyles[(int)Buttons.btn_Level1])){
+					StartCoroutine(Load());
+					Application.LoadLevel(1);
+				}
 				
 				if(GUI.Button(new Rect(0.04f*Screen.width,0.68f*Screen.height,0.12f*Screen.width,0.06f*Screen.height),string.Empty,mySkin.customStyles[(int)Buttons.btn_Back])){
 					

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from a fresh, empty scene with the scripts' statics and the prefs as a fresh
+/// start has them, builds the objects a scene would hold and runs frames at 60 a second.
+/// </summary>
+public abstract class SceneTest : IDisposable
+{
+	protected readonly StringWriter output = new StringWriter();
+	protected readonly List<int> loads = new List<int>();
+	protected GUISkin skin;
+	readonly TextWriter console = Console.Out;
+
+	protected SceneTest()
+	{
+		foreach (var type in typeof(GameManagerzz).Assembly.GetTypes())
+			foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!field.IsLiteral && !field.IsInitOnly)
+					field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+		RCCCarControllerV2.ControlCounter = 1;
+		PlayerPrefs.DeleteAll();
+		Time.timeScale = 1;
+		AudioListener.pause = false;
+		Screen.width = 1000;
+		Screen.height = 500;
+		Engine.Release(KeyCode.Escape);
+		Engine.Release(KeyCode.H);
+		Engine.sceneLoader = null;
+		Engine.LoadScene(0);
+		Engine.sceneLoader = loads.Add;
+		Console.SetOut(output);
+	}
+
+	public void Dispose() { Console.SetOut(console); }
+
+	protected static GameObject Obj(string name, string tag = "Untagged", float x = 0, float y = 0, float z = 0)
+	{
+		var go = new GameObject(name) { tag = tag };
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	protected static T Add<T>(string name = null) where T : Component, new()
+	{
+		return Obj(name ?? typeof(T).Name).AddComponent<T>();
+	}
+
+	protected GUISkin Skin(int count)
+	{
+		skin = new GUISkin { customStyles = Enumerable.Range(0, count).Select(i => new GUIStyle { name = "style" + i }).ToArray() };
+		return skin;
+	}
+
+	/// <summary>A level's scene n with its GameManagerzz, as the level scenes hold it.</summary>
+	protected GameManagerzz Level(int n, float timer = 100)
+	{
+		Engine.LoadScene(n);
+		loads.Clear();
+		var manager = Add<GameManagerzz>();
+		manager.gameObject.AddComponent<AudioSource>();
+		manager.guiSkin = Skin(27);
+		manager.timer = timer;
+		manager.SaveContinueTime = 60;
+		manager.PlayerPos = Obj("Truck");
+		manager.CameraPos = Obj("Camera");
+		manager.PlayerResetPoint = Obj("ResetPoint", x: 5, z: 7);
+		return manager;
+	}
+
+	protected static void Run(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds * 60); i++) Engine.Frame(1 / 60f);
+	}
+
+	protected bool Shown(int style) { return Engine.drawn.Any(d => d.style == skin.customStyles[style]); }
+
+	protected static bool Shown(string text) { return Engine.drawn.Any(d => d.text == text); }
+
+	/// <summary>Clicks the centre of the button drawn with that style, then runs the frame that takes
+	/// the click and one more, so Engine.drawn shows what the click changed.</summary>
+	protected void Press(int style)
+	{
+		var rect = Engine.drawn.First(d => d.kind == "Button" && d.style == skin.customStyles[style]).rect;
+		Engine.Click(new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2));
+		Run(2 / 60f);
+	}
+
+	protected static void Enter(Component body, string tag, string message = "OnTriggerEnter")
+	{
+		body.gameObject.SendMessage(message, Obj(tag, tag).AddComponent<BoxCollider>());
+	}
+
+	protected static GameObject Hit(Component body, string tag)
+	{
+		var other = Obj(tag, tag);
+		body.gameObject.SendMessage("OnCollisionEnter", new Collision(other));
+		return other;
+	}
+
+	protected int Lines(string text) { return output.ToString().Split('\n').Count(l => l.Contains(text)); }
+
+	protected static float Angle(Quaternion a, Quaternion b)
+	{
+		double dot = Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w);
+		return (float)(2 * Math.Acos(Math.Min(1, dot)) * 180 / Math.PI);
+	}
+}
