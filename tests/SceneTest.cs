@@ -84,12 +84,13 @@ public abstract class SceneTest : IDisposable
 
 	protected static bool Shown(string text) { return Engine.drawn.Any(d => d.text == text); }
 
-	/// <summary>Clicks the centre of the button drawn with that style, then runs the frame that takes
-	/// the click and one more, so Engine.drawn shows what the click changed.</summary>
-	protected void Press(int style)
+	/// <summary>Clicks the button drawn with that style (at its centre, or at a fraction of its width
+	/// where another button covers the centre), then runs the frame that takes the click and one
+	/// more, so Engine.drawn shows what the click changed.</summary>
+	protected void Press(int style, float across = 0.5f)
 	{
 		var rect = Engine.drawn.First(d => d.kind == "Button" && d.style == skin.customStyles[style]).rect;
-		Engine.Click(new Vector2(rect.x + rect.width / 2, rect.y + rect.height / 2));
+		Engine.Click(new Vector2(rect.x + rect.width * across, rect.y + rect.height / 2));
 		Run(2 / 60f);
 	}
 
