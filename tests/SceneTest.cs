@@ -53,6 +53,28 @@ public abstract class SceneTest : IDisposable
 		return Obj(name ?? typeof(T).Name).AddComponent<T>();
 	}
 
+	/// <summary>Gives each public object field of the script its own new object, as the scene would:
+	/// GameObjects, cameras, transforms, clips (named after the field) and the skin.</summary>
+	protected T Fill<T>(T script) where T : MonoBehaviour
+	{
+		foreach (var field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			var type = field.FieldType;
+			if (type == typeof(GameObject)) field.SetValue(script, Obj(field.Name));
+			else if (type == typeof(Camera)) field.SetValue(script, Obj(field.Name).AddComponent<Camera>());
+			else if (type == typeof(Transform)) field.SetValue(script, Obj(field.Name).transform);
+			else if (type == typeof(AudioClip)) field.SetValue(script, new AudioClip { name = field.Name });
+			else if (type == typeof(AnimationClip)) field.SetValue(script, new AnimationClip { name = field.Name });
+			else if (type == typeof(GUISkin)) field.SetValue(script, Skin(27));
+		}
+		return script;
+	}
+
+	protected static int Count(string name)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(Transform)).Count(t => ((Transform)t).gameObject.name == name);
+	}
+
 	protected GUISkin Skin(int count)
 	{
 		skin = new GUISkin { customStyles = Enumerable.Range(0, count).Select(i => new GUIStyle { name = "style" + i }).ToArray() };
