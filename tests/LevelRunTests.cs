@@ -167,7 +167,7 @@ public class LevelRunTests : SceneTest
 		foreach (var type in new[] { typeof(Level3ObjectsPositions), typeof(Level4ObjectsPositions), typeof(Level6ObjectsPositions), typeof(Level8ObjectsPositions) })
 		{
 			Engine.LoadScene(0);
-			var script = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(Obj(type.Name), null);
+			var script = Add(type);
 			var moved = type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).Where(f => !f.Name.EndsWith("Pos")).Select(f => Marker(script, f.Name)).ToArray();
 			Run(0.1f);
 			PlayerPrefs.SetInt("ObjectPos", 1);

@@ -90,6 +90,7 @@ public class MenuTests : SceneTest
 		Menu().Level1Grasss();
 		Run(1 / 60f);
 		Assert.Equal(new[] { 3, 1 }, loads);
+		Assert.Equal(1, Application.loadedLevel);
 	}
 
 	[Fact]

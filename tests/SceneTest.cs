@@ -53,11 +53,16 @@ public abstract class SceneTest : IDisposable
 		return Obj(name ?? typeof(T).Name).AddComponent<T>();
 	}
 
+	protected static MonoBehaviour Add(Type type)
+	{
+		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(Obj(type.Name), null);
+	}
+
 	/// <summary>Gives each public object field of the script its own new object, as the scene would:
 	/// GameObjects, cameras, transforms, clips (named after the field) and the skin.</summary>
 	protected T Fill<T>(T script) where T : MonoBehaviour
 	{
-		foreach (var field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+		foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
 			var type = field.FieldType;
 			if (type == typeof(GameObject)) field.SetValue(script, Obj(field.Name));
