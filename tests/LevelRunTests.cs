@@ -68,6 +68,8 @@ public class LevelRunTests : SceneTest
 			Run(1);
 			Assert.True(Shown(time));
 			Assert.Equal(0, PlayerPrefs.GetInt("UnityAd"));
+			Run(4.6f);
+			Assert.Equal(0, Time.timeScale);
 			Press(4);
 			Assert.Equal(new[] { 0 }, loads);
 			Assert.Equal(1, PlayerPrefs.GetInt("NextLevel"));

@@ -119,6 +119,10 @@ public class MenuTests : SceneTest
 		var menu = Imgui(Skin(16));
 		Run(0.1f);
 		Assert.True(Shown((int)Panels.MenuPanel) && Shown((int)Buttons.btn_Music) && Shown((int)Buttons.btn_SoundOn));
+		// The Music button's centre lies under Play, drawn first, which takes the click.
+		Press((int)Buttons.btn_Music);
+		Assert.True(Shown((int)Panels.LevelPanel) && PlayerPrefs.GetString("Music On") == "");
+		Press((int)Buttons.btn_Back);
 		Press((int)Buttons.btn_Support);
 		Press((int)Buttons.btn_More);
 		Assert.Equal(2, Lines("Application.OpenURL https://play.google.com/store/apps/developer?id="));
