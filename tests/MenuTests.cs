@@ -5,12 +5,9 @@ using Xunit;
 /// <summary>Jobs 1 to 6: the menu scene's MenuCanvas, MenuScriptz and MenuCamRotation.</summary>
 public class MenuTests : SceneTest
 {
-	static MenuCanvas Menu()
+	MenuCanvas Menu()
 	{
-		var menu = Add<MenuCanvas>();
-		foreach (var field in typeof(MenuCanvas).GetFields().Where(f => f.FieldType == typeof(GameObject)))
-			field.SetValue(menu, Obj(field.Name));
-		return menu;
+		return Fill(Add<MenuCanvas>());
 	}
 
 	[Fact]
