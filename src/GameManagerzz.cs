@@ -81,15 +81,15 @@ public class GameManagerzz : MonoBehaviour {
 				timer -= Time.deltaTime;
 				
 			}
+			// Clamped at zero so the display never shows a negative time.
+			if(timer<=0){
+				MissionFailed=true;
+				timer=0;
+			}
 			// Example: timer 125.37 gives minutes 2, seconds 5, fraction 37, shown as 02:05:37.
 			minutes = (int) timer / 60;
 			seconds = (int) timer % 60;
 			fraction = (int) (timer * 100) % 100;
-		}
-		// Clamped at zero so the display never shows a negative time.
-		if(timer<=0){
-			MissionFailed=true;
-			timer=0;
 		}
 		if(PlayerPick.Missionbool ==true || PlayerPickLevel2.Missionbool ==true ||PlayerPickLevel3.Missionbool ==true ||PlayerPickLevel4.Missionbool ==true ||CornLevelClear.Missionbool ==true ){
 			LevelClear =true;
@@ -345,6 +345,7 @@ public class GameManagerzz : MonoBehaviour {
 			}
 			
 			ObjectsDrop.MissionFailedbool =false;
+			HornSheep.MissionFailedbool =false;
 			AnimalDrop.MissionFailedbool =false;
 			HornTrigger.MissionFailedbool =false;
 			SheepHornTrigger.MissionFailedbool =false;

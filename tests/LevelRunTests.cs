@@ -9,7 +9,7 @@ public class LevelRunTests : SceneTest
 	[Fact]
 	public void CountdownStartsWithTheControlsAndEndsInTheFailedMenu()
 	{
-		Level(1, timer: 10);
+		Level(1, timer: 10.005f);
 		Run(8.4f);
 		Assert.True(Shown("00:00:00"));
 		Assert.False(Shown(18) || Shown(25) || Shown(26));
@@ -92,19 +92,24 @@ public class LevelRunTests : SceneTest
 	public void AFailureFlagWithoutCheckpointShowsTheFailedMenu()
 	{
 		Level(4);
+		var sheep = Fill(Add<HornSheep>());
+		sheep.model = sheep.transform;
+		sheep.gameObject.AddComponent<Animation>();
 		Run(9);
-		HornSheep.MissionFailedbool = true;
+		Hit(sheep, "Player");
 		Run(0.1f);
 		Assert.True(Shown(12));
 		Assert.Equal(1, PlayerPrefs.GetInt("UnityAd"));
-		Press(7);
-		Assert.Equal(new[] { 4 }, loads);
-		Level(4);
-		Run(0.1f);
-		AnimalDrop.MissionFailedbool = true;
-		Run(0.1f);
 		Press(6);
 		Assert.Equal(new[] { 0 }, loads);
+		// A level without sheep opens with no failure carried over.
+		Level(1);
+		Run(1);
+		Assert.False(Shown(12));
+		AnimalDrop.MissionFailedbool = true;
+		Run(0.1f);
+		Press(7);
+		Assert.Equal(new[] { 1 }, loads);
 	}
 
 	[Fact]
