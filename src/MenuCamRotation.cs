@@ -15,6 +15,6 @@ public class MenuCamRotation : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        transform.Rotate(Vector3.up * speed * Time.deltaTime);
+        transform.Rotate(Vector3.up * speed * Time.deltaTime, Space.World);
 	}
 }

@@ -169,9 +169,13 @@ public class MenuTests : SceneTest
 	{
 		var rotation = Add<MenuCamRotation>();
 		rotation.speed = 30;
+		var pitched = Add<MenuCamRotation>();
+		pitched.speed = 30;
+		pitched.transform.eulerAngles = new Vector3(20, 0, 0);
 		Run(1);
 		Assert.Equal(30, rotation.transform.eulerAngles.y, 3);
 		Assert.Equal(0, rotation.transform.eulerAngles.x, 3);
+		Assert.True(Angle(pitched.transform.rotation, Quaternion.Euler(20, 30, 0)) < 0.5f);
 		Run(11);
 		Assert.Equal(new Vector3(0, 0, 0), rotation.transform.rotation * new Vector3(0, 0, 1) - new Vector3(0, 0, 1));
 	}
