@@ -9,6 +9,7 @@ public class LevelRunTests : SceneTest
 	[Fact]
 	public void CountdownStartsWithTheControlsAndEndsInTheFailedMenu()
 	{
+		// At 60 frames a second the last frame takes this timer 0.0117 s below zero.
 		Level(1, timer: 10.005f);
 		Run(8.4f);
 		Assert.True(Shown("00:00:00"));
