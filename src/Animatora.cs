@@ -35,7 +35,9 @@ public class Animatora : MonoBehaviour
 
 			// Turns toward the target at rate 9, then drops pitch and roll so the walker stays
 			// upright.
-			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
+			// On the frame it lands there is no direction left to face, so it keeps its heading.
+			if (Target1.position != _me.position)
+				_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 					model.GetComponent<Animation>().Play(Walkcarry.name);
 

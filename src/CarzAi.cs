@@ -26,8 +26,7 @@ public class CarzAi : MonoBehaviour
 	void OnTriggerEnter (Collider other)
 	{
 
-		// Touching Player or AiCar stops the car. Leaving any trigger, whatever its tag, sets
-		// speed back to 8.
+		// Touching Player or AiCar stops the car. Leaving one of them sets speed back to 8.
 		if (other.gameObject.tag == "Player") {
 			speed = 0;
 		}
@@ -45,7 +44,8 @@ public class CarzAi : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		speed = 8;
+		if (other.gameObject.tag == "Player" || other.gameObject.tag == "AiCar")
+			speed = 8;
 	}
 	
 	// Update is called once per frame
@@ -61,7 +61,9 @@ public class CarzAi : MonoBehaviour
 		float step = speed * Time.deltaTime; 
 		transform.position = Vector3.MoveTowards (transform.position, Target1 [i].position, step);
 
-		_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation (Target1 [i].position - _me.position), Time.deltaTime * 9);
+		// On the waypoint itself there is no direction left to face, so it keeps its heading.
+		if (Target1 [i].position != _me.position)
+			_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation (Target1 [i].position - _me.position), Time.deltaTime * 9);
 		_me.eulerAngles = new Vector3 (0, _me.eulerAngles.y, 0);
 
 		// The wheels spin at 500 degrees per second whatever the speed.

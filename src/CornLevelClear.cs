@@ -30,7 +30,7 @@ public class CornLevelClear : MonoBehaviour
 			if (Fireworksbool) {
 				
 				GameObject tempBullet = (GameObject)Instantiate (FireworkPrefab, FireworkPoint.transform.position, FireworkPoint.transform.rotation);
-				GetComponent<AudioSource> ().PlayOneShot (FireworkSound, 1f);
+				if (PlayerPrefs.GetString("Sound Status") == "True") { GetComponent<AudioSource> ().PlayOneShot (FireworkSound, 1f); }
 
 				Destroy (tempBullet, 5.5f);
 				Fireworksbool = false;

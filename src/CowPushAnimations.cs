@@ -30,7 +30,9 @@ public class CowPushAnimations : MonoBehaviour
 			float step = speed* Time.deltaTime; 
 			transform.position = Vector3.MoveTowards (transform.position, Target1.position, step);
 
-			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
+			// On the frame it lands there is no direction left to face, so it keeps its heading.
+			if (Target1.position != _me.position)
+				_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
 			// Keeps only yaw so the cow stays upright while moving.
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 

@@ -36,7 +36,9 @@ public class DestCharAnim : MonoBehaviour
 			float step = speed* Time.deltaTime; 
 			transform.position = Vector3.MoveTowards (transform.position, Target1.position, step);
 
-			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
+			// On the frame it lands there is no direction left to face, so it keeps its heading.
+			if (Target1.position != _me.position)
+				_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9);
 			_me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);
 					// Called every frame while walking. Playing a clip that is already running
 					// does not rewind it.

@@ -37,13 +37,16 @@ public class HornSheep : MonoBehaviour {
 			float step = speed * Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position, Target1.position, step);
 			// Turns toward the target and keeps only yaw so the sheep stays upright.
-			_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9.0f);
+			// On the frame it lands there is no direction left to face, so it keeps its heading.
+			if (Target1.position != _me.position)
+				_me.rotation = Quaternion.Slerp(_me.rotation, Quaternion.LookRotation(Target1.position - _me.position), Time.deltaTime * 9.0f);
 			_me.eulerAngles = new Vector3(0,_me.eulerAngles.y,0);
 			model.GetComponent<Animation>().Play(Run.name);
 		}
 		
-		// Exact equality works because MoveTowards lands exactly on the target.
-		if(transform.position== Target1.position){
+		// Exact equality works because MoveTowards lands exactly on the target. A hit sheep (3) stays
+		// hit, so its Death clip is not replaced by Idle.
+		if(counter!=3 && transform.position== Target1.position){
 			counter=2;
 		}
 		if(counter==0){

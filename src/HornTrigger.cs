@@ -40,7 +40,7 @@ public class HornTrigger : MonoBehaviour {
 	void Update () {
 		if(GameManagerzz.MobileControlCounter==1){
 			for(int i = 0; i < Input.touchCount; ++i){
-				if(HornTex.HitTest(Input.GetTouch(i).position)){
+				if(Input.GetTouch(i).phase==TouchPhase.Began && HornTex.HitTest(Input.GetTouch(i).position)){
 					GetComponent<AudioSource>().PlayOneShot(HornSound,1.0f);
 					if(Hornbool==true){
 						// The sheep starts walking 3.5 seconds after the horn.
@@ -55,9 +55,8 @@ public class HornTrigger : MonoBehaviour {
 					}
 				}
 			}
-			// GetKey fires every frame the key is held, so the sound and Invoke repeat while it is
-			// held.
-			if(Input.GetKey (KeyCode.H)){
+			// GetKeyDown fires once a press, so the sound and Invoke play once however long it is held.
+			if(Input.GetKeyDown (KeyCode.H)){
 				GetComponent<AudioSource>().PlayOneShot(HornSound,1.0f);
 				if(Hornbool==true){
 					Invoke ("SheepCounter",3.5f);

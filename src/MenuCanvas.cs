@@ -151,6 +151,7 @@ public class MenuCanvas : MonoBehaviour
         {
             isQuit = true;
             isMainMenu = false;
+            isLevelSelection = false;
         }
 
 

@@ -132,7 +132,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 						PlayertruckPos.transform.rotation = FueltruckPos.transform.rotation ;
 						Missionbool = true;
 						GameObject gameObject = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
-							GetComponent<AudioSource>().PlayOneShot(FireworkSound, 1.0f);
+							if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(FireworkSound, 1.0f); }
 
 						Destroy(DestinationPoint.gameObject);
 						

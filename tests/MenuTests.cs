@@ -28,6 +28,14 @@ public class MenuTests : SceneTest
 		menu.NoBtn();
 		Run(0.1f);
 		Assert.True(menu.MainMenu.activeSelf && !menu.QuitSelection.activeSelf);
+		// Escape from level selection, then No, leaves the main menu alone.
+		menu.PlayClick();
+		Engine.Hold(KeyCode.Escape);
+		Run(0.1f);
+		Engine.Release(KeyCode.Escape);
+		menu.NoBtn();
+		Run(0.1f);
+		Assert.True(menu.MainMenu.activeSelf && !menu.LevelSelection.activeSelf);
 		menu.YesBtn();
 		Assert.Equal(1, Lines("Application.Quit"));
 	}

@@ -183,6 +183,7 @@ public class MissionTests : SceneTest
 		var picker = Fill(Add<CornPick>());
 		var clear = Fill(Add<CornLevelClear>());
 		clear.gameObject.AddComponent<AudioSource>();
+		PlayerPrefs.SetString("Sound Status", "True");
 		var corn = new GameObject[26];
 		for (int i = 0; i < 26; i++)
 		{

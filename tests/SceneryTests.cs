@@ -55,9 +55,8 @@ public class SceneryTests : SceneTest
 			target.position = new Vector3(9, 0, 9);
 			Run(0.5f);
 			Assert.Equal(new Vector3(3, 0, 4), walker.transform.position);
-			// Facing the target (atan 3/4), then the landing frame eases 0.15 toward identity,
-			// since LookRotation of a zero vector is identity.
-			if (type != typeof(CamAnimation1)) Assert.Equal(36.8699f * 0.85f, walker.transform.eulerAngles.y, 1);
+			// Facing the target (atan 3/4), kept on the landing frame.
+			if (type != typeof(CamAnimation1)) Assert.Equal(36.8699f, walker.transform.eulerAngles.y, 1);
 		}
 	}
 

@@ -101,9 +101,13 @@ namespace UnityEngine
 
     public enum KeyCode { Escape = 27, H = 104 }
 
+    public enum TouchPhase { Began = 0 }
+
+    /// <summary>A touch from Engine.Touch lasts one frame, a tap, so its phase is Began.</summary>
     public struct Touch
     {
         public Vector2 position;
+        public TouchPhase phase;
     }
 
     public static class Input
