@@ -1,11 +1,11 @@
 using UnityEngine;
 
 public class CornDrop : MonoBehaviour {
-    int ConrDropCounter;
+    int CornDropCounter;
 
 	void Start ()
     {
-        ConrDropCounter = 0;
+        CornDropCounter = 0;
 	
 	}
 	
@@ -19,10 +19,10 @@ public class CornDrop : MonoBehaviour {
     {
         if (other.gameObject.tag == "Ground")
         {
-            ConrDropCounter++;
+            CornDropCounter++;
             
         }
-        print("Counter:    " + ConrDropCounter);
+        print("Counter:    " + CornDropCounter);
 
             
     }
