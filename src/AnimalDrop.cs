@@ -11,8 +11,8 @@ public class AnimalDrop : MonoBehaviour {
     public AnimationClip IdleAnimations;
     public Transform model;
     public AudioClip Aimal_sound;
-    private float nextShotTime;
-    private float timeBetweenShots = 8;
+    private float nextSoundTime;
+    private float timeBetweenSounds = 8;
    
 
 
@@ -26,12 +26,12 @@ public class AnimalDrop : MonoBehaviour {
 	
 	void Update () {
 
-        // nextShotTime starts at 0, so the sound plays on the first frame and then every 8
+        // nextSoundTime starts at 0, so the sound plays on the first frame and then every 8
         // seconds.
-        if (nextShotTime <= Time.time)
+        if (nextSoundTime <= Time.time)
         {
             AnimalSound();
-            nextShotTime = Time.time + timeBetweenShots;
+            nextSoundTime = Time.time + timeBetweenSounds;
         }
 	
         
