@@ -29,10 +29,10 @@ public class CornLevelClear : MonoBehaviour
 			Missionbool = true; 
 			if (Fireworksbool) {
 				
-				GameObject tempBullet = (GameObject)Instantiate (FireworkPrefab, FireworkPoint.transform.position, FireworkPoint.transform.rotation);
+				GameObject firework = (GameObject)Instantiate (FireworkPrefab, FireworkPoint.transform.position, FireworkPoint.transform.rotation);
 				if (PlayerPrefs.GetString("Sound Status") == "True") { GetComponent<AudioSource> ().PlayOneShot (FireworkSound, 1f); }
 
-				Destroy (tempBullet, 5.5f);
+				Destroy (firework, 5.5f);
 				Fireworksbool = false;
 			}
 		}

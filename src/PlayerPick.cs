@@ -60,13 +60,13 @@ public class PlayerPick : MonoBehaviour {
 
 							RecivedChar2.SetActive(true);
 			                             
-						GameObject gameObject = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
+						GameObject firework = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
 							// The firework sound plays only when "Sound Status" is "True".
 							if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(FireworkSound, 1.0f); }
 							MissionEndAnimations.SetActive(true);
 							inTrigger = false;
 							// The firework clone removes itself after 5.5 seconds.
-							Destroy (gameObject, 5.5f);
+							Destroy (firework, 5.5f);
 						}
 				}
 

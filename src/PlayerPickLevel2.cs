@@ -60,7 +60,7 @@ public class PlayerPickLevel2 : MonoBehaviour {
 				Missionbool = true;
 				MilkFlow.SetActive (true); 
                      
-				GameObject gameObject = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
+				GameObject firework = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
 				if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(FireworkSound, 1.0f); }
 
 				// Destroying the destination gives no OnTriggerExit, so inTrigger is cleared by
@@ -70,7 +70,7 @@ public class PlayerPickLevel2 : MonoBehaviour {
 				RecivedChar2.SetActive(true);
 				MissionEndAnimations.SetActive(true);
 				inTrigger = false ;
-				Destroy (gameObject, 5.5f);
+				Destroy (firework, 5.5f);
                 
 
 

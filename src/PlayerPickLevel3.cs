@@ -131,7 +131,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 						PlayertruckPos.transform.position = FueltruckPos.transform.position ;
 						PlayertruckPos.transform.rotation = FueltruckPos.transform.rotation ;
 						Missionbool = true;
-						GameObject gameObject = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
+						GameObject firework = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
 							if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(FireworkSound, 1.0f); }
 
 						Destroy(DestinationPoint.gameObject);
@@ -140,7 +140,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 						RecivedChar2.SetActive(true);
 						MissionEndAnimations.SetActive(true);
 						PatrolPipes.SetActive (true);
-						Destroy (gameObject, 5.5f);
+						Destroy (firework, 5.5f);
 						// Missionbool already hides every button. Setting 4 also keeps every
 						// branch unmatched.
 						Counter = 4;

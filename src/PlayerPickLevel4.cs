@@ -55,7 +55,7 @@ public class PlayerPickLevel4 : MonoBehaviour {
 				PlayertruckPos.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 				Missionbool = true;
 
-				GameObject gameObject = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
+				GameObject firework = (GameObject)Instantiate (FireworkPrefab,FireworkPoint.transform.position, FireworkPoint.transform.rotation);
 				if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(FireworkSound, 1.0f); }
 
 				// A destroyed trigger gives no OnTriggerExit, so inTrigger is cleared by hand
@@ -77,7 +77,7 @@ public class PlayerPickLevel4 : MonoBehaviour {
 				}
 
 				inTrigger = false ;
-				Destroy (gameObject, 5.5f);
+				Destroy (firework, 5.5f);
 
 
 
