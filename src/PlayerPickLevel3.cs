@@ -96,7 +96,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 												// must match the method name exactly. That call
 												// restores the main camera and moves the truck off
 												// the pump.
-												Invoke ("PatrolPump1AnimFales", 3.5f);
+												Invoke ("PatrolPump1AnimFalse", 3.5f);
 										
 										DestinationPoint02.SetActive(true);
 										
@@ -115,7 +115,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 												MainCam.enabled = false;
 												FoodBarDriver.SetActive (true);
 												inTrigger = false;
-												Invoke ("FoodbarAnimFales", 3.5f);
+												Invoke ("FoodbarAnimFalse", 3.5f);
 										DestinationPoint.SetActive(true);
 										// Traffic is enabled only for the final leg.
 										Traffic3.SetActive(true);
@@ -157,7 +157,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 	/// Undoes the refuelling scene: the truck moves to FueltruckAnimFalsePos and the pump camera
 	/// hands back to MainCam.
 	/// </summary>
-	void PatrolPump1AnimFales(){
+	void PatrolPump1AnimFalse(){
 		PlayertruckPos.transform.position = FueltruckAnimFalsePos.transform.position;
 				PlayertruckPos.transform.rotation = FueltruckAnimFalsePos.transform.rotation;
 				OilFillCharcater.SetActive (false);
@@ -169,7 +169,7 @@ public class PlayerPickLevel3 : MonoBehaviour {
 	/// <summary>
 	/// Undoes the food bar scene by handing back to MainCam.
 	/// </summary>
-	void FoodbarAnimFales(){
+	void FoodbarAnimFalse(){
 		FoodbarCam.enabled = false;
 		MainCam.enabled = true;
 		FoodBarDriver.SetActive (false);
