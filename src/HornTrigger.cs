@@ -33,7 +33,7 @@ public class HornTrigger : MonoBehaviour {
 		
 		Trigger=false;
 		// Fifteen and a half seconds after any trigger exit, the pick-up script is enabled anyway.
-		Invoke ("Script",15.5f);
+		Invoke ("EnablePickScript",15.5f);
 		
 	}
 	// Update is called once per frame
@@ -73,7 +73,7 @@ public class HornTrigger : MonoBehaviour {
 		}
 	}
 	
-	void Script(){
+	void EnablePickScript(){
 		if(HornPoint!=null){
 			Destroy(HornPoint.gameObject);	
 		}
