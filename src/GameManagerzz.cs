@@ -366,7 +366,7 @@ public class GameManagerzz : MonoBehaviour {
 		// Shows the "CheckPoint" banner for about 3.5 seconds after the checkpoint activates.
 		if(CheckPoint.checkpointbool == true && CheckpointTextBool==true){
 			 GUI.Label (new Rect(Screen.width * 0.38f, Screen.height * 0.22f, Screen.width * 0.2f, Screen.height * 0.2f), "CheckPoint", guiSkin.customStyles[23]);
-			 Invoke ("BoolFalse",3.5f);
+			 Invoke ("CheckpointTextFalse",3.5f);
 		}
 	}
 	
@@ -375,7 +375,7 @@ public class GameManagerzz : MonoBehaviour {
 		
 	}
 	
-	void BoolFalse(){
+	void CheckpointTextFalse(){
 		CheckpointTextBool=false;
 	}
 	/// <summary>
