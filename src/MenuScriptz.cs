@@ -18,7 +18,7 @@ public class MenuScriptz : MonoBehaviour {
 	void Awake()
 	{
 
-		//Collect All Audio2 From Scene 
+		//Collect All Audio Sources From Scene 
 		
 		allAudioSources = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
 		
@@ -89,7 +89,7 @@ public class MenuScriptz : MonoBehaviour {
 
 		}
 		if(isMainMenu){
-				GUI.Box(new Rect(0f*Screen.width,0f*Screen.height,(float)Screen.width,(float)Screen.height),string.Empty,mySkin.customStyles[(int)Panels.MenuPanel]);
+				GUI.Box(new Rect(0f*Screen.width,0f*Screen.height,Screen.width,Screen.height),string.Empty,mySkin.customStyles[(int)Panels.MenuPanel]);
 				
 			if(GUI.Button(new Rect(0.08f*Screen.width,0.505f*Screen.height,0.14f*Screen.width,0.09f*Screen.height),string.Empty,mySkin.customStyles[(int)Buttons.btn_Play]))
 			{
@@ -108,10 +108,9 @@ public class MenuScriptz : MonoBehaviour {
 				Application.OpenURL("https://play.google.com/store/apps/developer?id=Example%20Publisher&hl=en");
 				if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(btn_click, 20.0f); }
 			}
-				string get = PlayerPrefs.GetString("Music On");
 				// Only "True" counts as music on. Any other value, including a key never written,
 				// shows the music-off button.
-				if(get == "True"){
+				if(PlayerPrefs.GetString("Music On") == "True"){
 					if(GUI.Button(new Rect(0.04f*Screen.width,0.49f*Screen.height,0.157f*Screen.width,0.07f*Screen.height),string.Empty, mySkin.customStyles[(int)Buttons.btn_MusicOn])){
 						PlayerPrefs.SetString("Music On","False");
 						musicOff.SetActive(true);
@@ -125,8 +124,7 @@ public class MenuScriptz : MonoBehaviour {
 						if(PlayerPrefs.GetString("Sound Status")=="True"){ GetComponent<AudioSource>().PlayOneShot(btn_click, 20.0f); }
 					}
 				}
-				string get1 = PlayerPrefs.GetString("Sound Status");
-				if(get1 == "True"){
+				if(PlayerPrefs.GetString("Sound Status") == "True"){
 					if(GUI.Button(new Rect(0.04f*Screen.width,0.585f*Screen.height,0.157f*Screen.width,0.07f*Screen.height),string.Empty, mySkin.customStyles[(int)Buttons.btn_SoundOn])){
 						PlayerPrefs.SetString("Sound Status","False");
 						// The status was just set to "False", so turning sound off plays no click.
