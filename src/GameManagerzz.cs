@@ -168,7 +168,7 @@ public class GameManagerzz : MonoBehaviour {
 			}
 		}
 		textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-		GUI.Label (new Rect(Screen.width * 0.18f, Screen.height * 0.02f, Screen.width * 0.2f, Screen.height * 0.2f),string.Empty+ textTime, guiSkin.customStyles[17]);
+		GUI.Label (new Rect(Screen.width * 0.18f, Screen.height * 0.02f, Screen.width * 0.2f, Screen.height * 0.2f),textTime, guiSkin.customStyles[17]);
 		
 		// The continue menu shows only while a checkpoint failure is pending and the mission has
 		// not yet failed outright.
