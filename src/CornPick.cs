@@ -19,7 +19,7 @@ public class CornPick : MonoBehaviour {
         if (other.gameObject.tag == "Corn")
         {
             // Any Corn-tagged collider that enters is removed along with its whole object.
-            Destroy(other.GetComponent<Collider>().gameObject);//pick up corn
+            Destroy(other.gameObject);//pick up corn
 
             inTrigger = false;//flag to check the trigger status will be set to false
             
