@@ -4,7 +4,7 @@ public class CarzAi : MonoBehaviour
 {
 	public Transform[] Target1;
 	Transform _me;
-	int i;
+	int waypointIndex;
 	float speed = 8;
 
 	public GameObject Wheel_RR;
@@ -37,7 +37,7 @@ public class CarzAi : MonoBehaviour
 		{
 			// The index moves on only when a Waypoint trigger is entered, not when the point
 			// itself is reached.
-			i++;
+			waypointIndex++;
 		}			
 
 	}
@@ -51,19 +51,19 @@ public class CarzAi : MonoBehaviour
 	// Update is called once per frame
 	void LateUpdate () {
 	if (speed > 0) {
-		// Checked before indexing so Target1[i] stays in range. After the last waypoint,
+		// Checked before indexing so Target1[waypointIndex] stays in range. After the last waypoint,
 		// AiCarModel jumps to the start cube and the route restarts at 0.
-		if (i >= Target1.Length) {
+		if (waypointIndex >= Target1.Length) {
 			AiCarModel.transform.position = CarStartPosCube.transform.position;
 			AiCarModel.transform.rotation = CarStartPosCube.transform.rotation;
-			i = 0;
+			waypointIndex = 0;
 		}
 		float step = speed * Time.deltaTime; 
-		transform.position = Vector3.MoveTowards (transform.position, Target1 [i].position, step);
+		transform.position = Vector3.MoveTowards (transform.position, Target1 [waypointIndex].position, step);
 
 		// On the waypoint itself there is no direction left to face, so it keeps its heading.
-		if (Target1 [i].position != _me.position)
-			_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation (Target1 [i].position - _me.position), Time.deltaTime * 9);
+		if (Target1 [waypointIndex].position != _me.position)
+			_me.rotation = Quaternion.Slerp (_me.rotation, Quaternion.LookRotation (Target1 [waypointIndex].position - _me.position), Time.deltaTime * 9);
 		_me.eulerAngles = new Vector3 (0, _me.eulerAngles.y, 0);
 
 		// The wheels spin at 500 degrees per second whatever the speed.
